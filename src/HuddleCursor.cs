@@ -33,7 +33,7 @@ static class HuddleCursor {
         Point current;
         // Widening to long keeps the subtraction and Math.Abs from overflowing when an argument is
         // near int.MinValue or int.MaxValue. Any mismatch returns 2 before the cursor moves.
-        if ((long)foreground != value[0] || !GetCursorPos(out current) ||
+        if (foreground != value[0] || !GetCursorPos(out current) ||
             Math.Abs((long)current.X - value[1]) > 2 || Math.Abs((long)current.Y - value[2]) > 2) return 2;
         // Exit 0 means the pointer moved. Exit 3 means SetCursorPos failed.
         return SetCursorPos(value[3], value[4]) ? 0 : 3;
